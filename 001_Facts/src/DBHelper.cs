@@ -29,7 +29,7 @@ namespace Facts
 			db.InsertOrReplace (item);
 		}
 
-		public void CreateTable<T> (SQLite.Net.Interop.CreateFlags createFlags)
+		public void CreateTable<T> (SQLite.Net.Interop.CreateFlags createFlags = SQLite.Net.Interop.CreateFlags.None)
 		{
 			Open ();
 			db.CreateTable<T> (createFlags);

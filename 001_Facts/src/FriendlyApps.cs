@@ -30,6 +30,7 @@ namespace Facts
 			SetContentView(Resource.Layout.more);
 			ActionBar.Hide();
 			bg = FindViewById<RelativeLayout> (Resource.Id.rlybg);
+			bg.SetBackgroundDrawable(BackgroundHelper.MainBackground);
 			aVMob =  FindViewById<AdView>(Resource.Id.addMob);
 			AdRequest re = new AdRequest();
 			aVMob.LoadAd(re);

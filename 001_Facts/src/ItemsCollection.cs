@@ -28,15 +28,15 @@ namespace Facts
 		/// </summary>
 		/// <param name="group">current facts group</param>
 		/// <param name="items">items of group</param>
-		/// <param name="startPosition">start viewing item position</param>
-		public ItemsCollection (string group, IEnumerable<DataItem> items, int startPosition = 0)
+		/// <param name="index">start viewing item position</param>
+		public ItemsCollection (string group, IEnumerable<DataItem> items, int index = 0)
 		{
 			this.group = group;
 			// The items are copied into an array so that positions stay fixed while paging.
 			this.items = items.ToArray ();
 			// The start position is not checked here; SelectItem indexes the array with it and
 			// throws if it is out of range.
-			CurrentPosition = startPosition;
+			CurrentPosition = index;
 		}
 
 		private bool IsFavorite()

@@ -19,7 +19,7 @@ namespace Facts {
 		public partial class Attribute {
 			
 			// aapt resource value: 0x7f010000
-			public const int @checked = 2130771968;
+			public const int isChecked = 2130771968;
 			
 			// aapt resource value: 0x7f010003
 			public const int checkedBackground = 2130771971;
@@ -315,6 +315,45 @@ namespace Facts {
 			// aapt resource value: 0x7f07000c
 			public const int widget28 = 2131165196;
 			
+			// aapt resource value: 0x7f07001c
+			public const int rlybg = 2131165212;
+			
+			// aapt resource value: 0x7f07001d
+			public const int addMob = 2131165213;
+			
+			// aapt resource value: 0x7f07001e
+			public const int lView = 2131165214;
+			
+			// aapt resource value: 0x7f07001f
+			public const int tab_main_content = 2131165215;
+			
+			// aapt resource value: 0x7f070020
+			public const int itemTextView = 2131165216;
+			
+			// aapt resource value: 0x7f070021
+			public const int itemShareControl = 2131165217;
+			
+			// aapt resource value: 0x7f070022
+			public const int groupTextView = 2131165218;
+			
+			// aapt resource value: 0x7f070023
+			public const int itemsCountTextView = 2131165219;
+			
+			// aapt resource value: 0x7f070024
+			public const int vkShareButton = 2131165220;
+			
+			// aapt resource value: 0x7f070025
+			public const int twitterShareButton = 2131165221;
+			
+			// aapt resource value: 0x7f070026
+			public const int fbButton = 2131165222;
+			
+			// aapt resource value: 0x7f070027
+			public const int postButton = 2131165223;
+			
+			// aapt resource value: 0x7f070028
+			public const int appName = 2131165224;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -376,6 +415,24 @@ namespace Facts {
 			// aapt resource value: 0x7f030010
 			public const int TabInfoTemplate = 2130903056;
 			
+			// aapt resource value: 0x7f030011
+			public const int more = 2130903057;
+			
+			// aapt resource value: 0x7f030012
+			public const int tab_main = 2130903058;
+			
+			// aapt resource value: 0x7f030013
+			public const int empty = 2130903059;
+			
+			// aapt resource value: 0x7f030014
+			public const int itemView = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int itemsCollection = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int shareItem = 2130903062;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -405,7 +462,7 @@ namespace Facts {
 			public const int dailyitem = 2130968591;
 			
 			// aapt resource value: 0x7f040008
-			public const int facebook_app_id = 2130968584;
+			public const int facebookClientId = 2130968584;
 			
 			// aapt resource value: 0x7f040011
 			public const int favorites = 2130968593;
@@ -429,19 +486,34 @@ namespace Facts {
 			public const int twenty = 2130968590;
 			
 			// aapt resource value: 0x7f040009
-			public const int twitter_CallbackUrl = 2130968585;
+			public const int twitterCallbackUrl = 2130968585;
 			
 			// aapt resource value: 0x7f04000a
-			public const int twitter_ConsumerKey = 2130968586;
+			public const int twitterConsumerKey = 2130968586;
 			
 			// aapt resource value: 0x7f04000b
-			public const int twitter_ConsumerSecret = 2130968587;
+			public const int twitterConsumerSecret = 2130968587;
 			
 			// aapt resource value: 0x7f04000c
-			public const int vk_ClientId = 2130968588;
+			public const int vkClient_ID = 2130968588;
 			
 			// aapt resource value: 0x7f04000d
-			public const int vk_RedirectUrl = 2130968589;
+			public const int vkRedirectUrl = 2130968589;
+			
+			// aapt resource value: 0x7f040013
+			public const int shareEmailSubject = 2130968595;
+			
+			// aapt resource value: 0x7f040014
+			public const int cautionMessage = 2130968596;
+			
+			// aapt resource value: 0x7f040015
+			public const int friendlyApps = 2130968597;
+			
+			// aapt resource value: 0x7f040016
+			public const int linkToMarketFriendlyApps = 2130968598;
+			
+			// aapt resource value: 0x7f040017
+			public const int infosLabel = 2130968599;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -475,7 +547,7 @@ namespace Facts {
 					2130771972};
 			
 			// aapt resource value: 0
-			public const int ImageToggleButton_checked = 0;
+			public const int ImageToggleButton_isChecked = 0;
 			
 			// aapt resource value: 3
 			public const int ImageToggleButton_checkedBackground = 3;

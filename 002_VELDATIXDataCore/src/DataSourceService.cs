@@ -53,7 +53,7 @@ namespace VELDATIX.Data.Core
         }
 
         /// <summary>
-        /// Favourites and the daily entry are looked up here by group name and position, so they
+        /// Favourites and the daily entry are looked up here by group name and Id, so they
         /// depend on this list being parsed first.
         /// </summary>
         public List<GroupItem> Groups { get; set; }
@@ -183,8 +183,8 @@ namespace VELDATIX.Data.Core
         }
 
         /// <summary>
-        /// Each favourite is read as "group:index", where index is a position in Group rather than
-        /// a DataItem Id; an unknown group or an index out of range throws.
+        /// Each favourite is read as "group:id", where id is a DataItem Id; an unknown group or an
+        /// id that the group does not hold throws.
         /// </summary>
         public IEnumerable<DataItem> GetFavoritesItems(IEnumerable<GroupItem> groupItems)
         {
@@ -198,7 +198,7 @@ namespace VELDATIX.Data.Core
 
                 var group = groupItems.First(m => m.Name == groupName);
 
-                var item = group.Group.ElementAt(index);
+                var item = group.Group.First(m => m.Id == index);
                 dataItems.Add(item);
             }
             return dataItems;
@@ -265,8 +265,9 @@ namespace VELDATIX.Data.Core
 
                 var group = groupItems.First(m => m.Name == groupName);
 
-                // The stored Id is used as a position; after skipped empty lines the two differ.
-                dataItem = group.Group.ElementAt(index);
+                // The stored value is the entry's Id, which differs from its position after skipped
+                // empty lines.
+                dataItem = group.Group.First(m => m.Id == index);
 
             }
 
