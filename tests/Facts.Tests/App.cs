@@ -14,29 +14,28 @@ namespace Facts.Tests
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "facts-tests", Guid.NewGuid().ToString("N"), "files")).FullName;
         }
 
-        /// <summary>
-        /// Starts the app with this files folder and Parse store, types the commands and quits.
-        /// Item 0 is what the start printed, item i what command i printed.
-        /// </summary>
-        public static string[] Run(string files, string store, params string[] commands)
+        /// <summary>Starts the app with this files folder and Parse store (by default an empty one).</summary>
+        public static Process Start(string files, string store)
         {
-            var start = new ProcessStartInfo("dotnet")
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Launcher.dll"));
             start.ArgumentList.Add(files);
             start.Environment["PARSE_STORE"] = store ?? Path.GetDirectoryName(files);
-            using (var process = Process.Start(start))
+            return Process.Start(start);
+        }
+
+        /// <summary>
+        /// Starts the app, types the commands and quits. Item 0 is what the start printed, item i
+        /// what command i printed.
+        /// </summary>
+        public static string[] Run(string files, string store, params string[] commands)
+        {
+            using (var process = Start(files, store))
             {
-                var errors = process.StandardError.ReadToEndAsync();
                 process.StandardInput.Write(string.Join("\n", commands) + "\n");
                 process.StandardInput.Close();
                 var output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                errors.Wait();
                 return output.Split("\n> ");
             }
         }
