@@ -71,7 +71,7 @@ namespace Android.Content
 
         public string Type { get; private set; }
 
-        public ActivityFlags Flags { get; private set; }
+        internal ActivityFlags Flags { get; private set; }
 
         public Intent AddFlags(ActivityFlags flags)
         {
