@@ -184,13 +184,12 @@ namespace Android.App
     {
         internal string Title;
         internal string Text;
-        internal int Icon;
         internal bool AutoCancel;
         internal PendingIntent ContentIntent;
 
         public override string ToString()
         {
-            return "[" + Device.Name("Drawable", Icon) + "] \"" + Title + "\" \"" + Text + "\"";
+            return "\"" + Title + "\" \"" + Text + "\"";
         }
     }
 

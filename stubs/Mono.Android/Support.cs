@@ -262,9 +262,9 @@ namespace Android.Support.V4.App
                 return this;
             }
 
+            /// <summary>The console shows notifications as text, without their icon.</summary>
             public Builder SetSmallIcon(int icon)
             {
-                notification.Icon = icon;
                 return this;
             }
 

@@ -12,7 +12,7 @@ namespace Facts.Tests
         {
             var screens = App.Run(files, null, "tap dailyButton", "home", "wait 65", "open 1000", "notifications");
             var fact = App.Fact(screens[1]);
-            Assert.Equal("wait 65\nnotification: 1000 [Icon] \"Fact of the day\" \"" + fact + "\"\n(home screen)", screens[3].TrimEnd());
+            Assert.Equal("wait 65\nnotification: 1000 \"Fact of the day\" \"" + fact + "\"\n(home screen)", screens[3].TrimEnd());
             Assert.Contains("start: MainActivity\n", screens[4]);
             Assert.Contains("groupTextView \"Fact of the day\"", screens[4]);
             Assert.Equal(fact, App.Fact(screens[4]));
