@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -79,10 +80,10 @@ namespace Facts
             }
             else if(!string.IsNullOrEmpty(item.LogoURL))
             {
-                // Fetches by URL inside GetView, so the row waits until the bitmap has been
+                // Fetches by URL off the UI thread; the bitmap is set on the row once it has been
                 // loaded.
-                Bitmap drawable = BitmapHelper.GetBitmapByUrl(item.LogoURL);
-                logoView.SetImageBitmap(drawable);
+                Task.Run(() => BitmapHelper.GetBitmapByUrl(item.LogoURL))
+                    .ContinueWith(task => context.RunOnUiThread(() => logoView.SetImageBitmap(task.Result)));
             }
             views.Add(position, view);
             return view;

@@ -15,10 +15,14 @@ namespace Facts
 		public static Bitmap GetBitmapByUrl (string url)
 		{
 			Bitmap bitmap = null;
-			if (!bitmapDictionary.ContainsKey (url)) {
-				GetImageBitmapFromUrl (url);
+			// Rows load their logos off the UI thread, so one lookup at a time uses the cache.
+			lock (bitmapDictionary) {
+				if (!bitmapDictionary.ContainsKey (url)) {
+					GetImageBitmapFromUrl (url);
+				}
+				// Null when the download added nothing to the cache.
+				bitmapDictionary.TryGetValue (url, out bitmap);
 			}
-			bitmap = bitmapDictionary [url];
 			return bitmap;
 		}
 
@@ -27,8 +31,12 @@ namespace Facts
 			Bitmap bitmap = null;
 
 			using (var webClient = new WebClient ()) {
-				var bitmapData = webClient.DownloadData (url);
-				// A null or empty download adds nothing to the cache.
+				byte[] bitmapData = null;
+				try {
+					bitmapData = webClient.DownloadData (url);
+				} catch (WebException) {
+				}
+				// A failed, null or empty download adds nothing to the cache.
 				if (bitmapData != null && bitmapData.Length > 0) {
 					bitmap = BitmapFactory.DecodeByteArray (bitmapData, 0, bitmapData.Length);
 					bitmapDictionary.Add (url, bitmap);
@@ -37,13 +45,17 @@ namespace Facts
 		}
 
 		/// <summary>
-		/// Downloads on every call and returns the raw bytes without touching the cache.
+		/// Downloads on every call and returns the raw bytes without touching the cache; null when
+		/// the download fails.
 		/// </summary>
 		public static byte[] GetBitmapBytes (string url)
 		{
 			byte[] imageData = null;
 			using (var webClient = new WebClient ()) {
-				imageData = webClient.DownloadData (url);
+				try {
+					imageData = webClient.DownloadData (url);
+				} catch (WebException) {
+				}
 			}
 
 			return imageData;

@@ -57,8 +57,8 @@ namespace Facts
 
         private void InitData()
         {
-            // Related apps are inserted into the shared Groups list itself. Each call of InitData
-            // therefore adds another copy of every related entry.
+            // Related apps are inserted into the shared Groups list itself, which LoadItems has
+            // just parsed anew, so each call of InitData adds one copy of every related entry.
             DataRepository.Instance.LoadItems(Activity.Assets);
             var random = new Random();
             foreach (RelatedApp related in CurrentInfo.RelatedApps)

@@ -48,9 +48,9 @@ namespace Facts
 
 		void ShowFavorites()
 		{
-			// Added to the back stack, so each restart pushes another list entry onto it.
+			// Kept off the back stack, so Back from the list leaves the tab instead of emptying it.
 			SupportFragmentManager.BeginTransaction().Replace(Resource.Id.frameLayout2, favorites)
-				.AddToBackStack(null).CommitAllowingStateLoss();
+				.CommitAllowingStateLoss();
 		}
 
         void ShowItem()

@@ -73,11 +73,27 @@ namespace Facts
         
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            // Stops the polling and takes off the handler that OnPause added, so nothing is posted
+            // while the app is in front and the next pause adds it only once.
+            timer.Stop();
+            timer.Elapsed -= timer_TimerTick;
+        }
+
         protected override void OnStop()
         {
             base.OnStop();
             // Stop Analytics tracking.
             Google.Analytics.Tracking.EasyTracker.GetInstance(this).ActivityStop(this);
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            // The shared timer outlives this activity, so its handler is taken off here.
+            timer.Elapsed -= timer_TimerTick;
         }
 
         private void CreateCategoriesTab(Intent intent)
@@ -131,8 +147,7 @@ namespace Facts
         {
             base.OnPause();   // Always call the superclass first
 
-            // Each pause adds another handler to the shared static timer, so after several pauses
-            // one tick raises several notifications.
+            // Adds the handler that OnResume and OnDestroy take off again.
             timer.Elapsed += timer_TimerTick;
             // One minute: 60 seconds * 1000 = 60000 ms per tick.
             TimeSpan span = new TimeSpan(0, 1, 0);

@@ -113,6 +113,8 @@ namespace Facts
 			}
 
 			return request.GetResponseAsync (cancellationToken).ContinueWith (reqTask => {
+				// Rethrows a failed request, so the share fails with it.
+				reqTask.Wait ();
 			});
 		}
 	}

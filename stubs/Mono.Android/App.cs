@@ -70,6 +70,10 @@ namespace Android.App
         {
         }
 
+        protected virtual void OnDestroy()
+        {
+        }
+
         /// <summary>The device keeps every activity in memory, so it never saves or restores state.</summary>
         protected virtual void OnSaveInstanceState(Bundle outState)
         {
@@ -102,6 +106,12 @@ namespace Android.App
                 Parent.Finish();
             else
                 Device.Post(() => Device.Finish(this));
+        }
+
+        /// <summary>Runs the action on the device's one thread, with what the app posts there.</summary>
+        public void RunOnUiThread(Action action)
+        {
+            Device.Post(action);
         }
 
         public void StartActivity(System.Type type)
@@ -144,6 +154,8 @@ namespace Android.App
                         OnPause();
                     else if (State == Lifecycle.Created)
                         OnStop();
+                    else
+                        OnDestroy();
                 }
                 Follow();
             }

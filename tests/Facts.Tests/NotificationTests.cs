@@ -26,5 +26,13 @@ namespace Facts.Tests
             var screens = App.Run(files, null, "tap dailyButton", "home", "wait 65", "notifications");
             Assert.DoesNotContain(screens, s => s.Contains("notification: "));
         }
+
+        [Fact]
+        public void NothingIsPostedWhileTheAppIsInFrontAgainOrAfterItIsClosed()
+        {
+            var screens = App.Run(files, null, "tap dailyButton", "tab 2", "item list 1", "back", "wait 65", "item list 1", "back", "back", "wait 65");
+            Assert.Contains("(home screen)", screens[8]);
+            Assert.DoesNotContain(screens, s => s.Contains("notification: "));
+        }
     }
 }

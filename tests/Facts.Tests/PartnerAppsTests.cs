@@ -32,6 +32,14 @@ namespace Facts.Tests
         }
 
         [Fact]
+        public void AnAppWhoseLogoCannotBeDownloadedIsStillListed()
+        {
+            File.WriteAllText(Path.Combine(store, "FriendlyApp.json"), @"[{ ""objectId"": ""f3"", ""Name"": ""Missing"", ""URL"": ""https://example.com/missing"", ""Logo"": { ""__type"": ""File"", ""url"": ""missing.png"" } }]");
+            var screens = App.Run(files, store, "tab 2", "item list 1", "wait 1", "show");
+            Assert.Contains("TitleTextView \"Missing\"", screens[4]);
+        }
+
+        [Fact]
         public void ARelatedAppStandsAmongTheGroupsAndOpensItsUrl()
         {
             string screen;

@@ -48,10 +48,10 @@ namespace Facts.Tests
         }
 
         [Fact]
-        public void AFactAfterABlankLineIsStarredListedOpenedAndRemoved()
+        public void AFactAfterABlankLineIsStarredListedOpenedAndRemovedAndBackLeaves()
         {
             const string fact = "The footprints left on the Moon will probably stay for millions of years, as there is no wind or water there to wipe them away.";
-            var screens = App.Run(files, null, "item list 2", "page 2", "tap favoriteButton", "tab 1", "item list 0", "tap favoriteButton", "back");
+            var screens = App.Run(files, null, "item list 2", "page 2", "tap favoriteButton", "tab 1", "item list 0", "tap favoriteButton", "back", "back");
             Assert.Equal(fact, App.Fact(screens[2]));
             Assert.Contains("favoriteButton [favorite]", screens[2]);
             Assert.Contains("favoriteButton [favorite_pressed]", screens[3]);
@@ -60,6 +60,7 @@ namespace Facts.Tests
             Assert.Contains("favoriteButton [favorite_pressed]", screens[5]);
             Assert.Contains("favoriteButton [favorite]", screens[6]);
             Assert.DoesNotContain("TitleTextView", screens[7]);
+            Assert.EndsWith("(home screen)", screens[8].TrimEnd());
         }
 
         [Fact]
